@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; Start and Update are empty.
+/// </summary>
+public class BlueScript : MonoBehaviour {
+	
+
+	void Start () {}
+
+	void Update () {}
+}
