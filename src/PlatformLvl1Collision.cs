@@ -12,10 +12,10 @@ public class PlatformLvl1Collision : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="Collider"){
 
-			// collides is never increased here, so the player is always reset.
 			if(collides<3)
 			{
 				transform.position=new Vector2(-16,1);
+				collides++;
 			}else
 			{
 				Application.LoadLevel(2);

@@ -51,6 +51,23 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void PlatformLvl1CollisionResetsThreeTimesThenLoadsBuildIndex2() {
+		Application.levelRequested = null;
+		GameObject player = new GameObject("Player");
+		player.AddComponent<PlatformLvl1Collision>();
+		GameObject spikes = new GameObject("Spikes") { tag = "Collider" };
+		Collider2D collider = spikes.AddComponent<Collider2D>();
+		for (int hit = 1; hit <= 3; hit++) {
+			player.transform.position = new Vector2(5, 5);
+			player.SendMessage("OnTriggerEnter2D", collider);
+			Assert.Equal(new Vector3(-16, 1), player.transform.position);
+			Assert.Null(Application.levelRequested);
+		}
+		player.SendMessage("OnTriggerEnter2D", collider);
+		Assert.Equal(2, Application.levelRequested);
+	}
+
+	[Fact]
 	public void Level1JumpsNotAgainInTheAirUntilASolidIsTouched() {
 		Assert.Equal(2, Play("PlatformLvl1", "Space", "Space", "Space").Split("sound: Player").Length);
 		Assert.Equal(3, Play("PlatformLvl1", "Space", "Space", "Ground", "Space").Split("sound: Player").Length);
