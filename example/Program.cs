@@ -54,7 +54,7 @@ public static class Program {
 	}
 
 	static void SendToAll(string methodName) {
-		GameObject.scene.ToList().ForEach(o => o.SendMessage(methodName));
+		GameObject.scene.ForEach(o => o.SendMessage(methodName));
 	}
 
 	static string Describe(GameObject o) {
@@ -75,6 +75,7 @@ public static class Program {
 	static void Load(string scene) {
 		GameObject.scene = new List<GameObject>();
 		Application.levelRequested = null;
+		Application.quitRequested = false;
 		words = new Dictionary<string, Action>();
 		Console.WriteLine("scene: " + scene);
 		switch (scene) {

@@ -12,7 +12,6 @@ public class JobTests {
 	static string Play(string scene, params string[] lines) {
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
-		Application.quitRequested = false;
 		Program.Play(scene, new StringReader(string.Concat(lines.Select(line => line + "\n"))));
 		return output.ToString();
 	}

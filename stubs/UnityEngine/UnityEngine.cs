@@ -33,7 +33,7 @@ namespace UnityEngine {
 		}
 		/// <summary>Calls methodName, private ones too, on each of the object's behaviours that has it.</summary>
 		public void SendMessage(string methodName, object value = null) {
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) {
+			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>()) {
 				MethodInfo method = behaviour.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)
 					method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : new[] { value });
