@@ -62,7 +62,7 @@ public class TextDOSScript : MonoBehaviour {
 			{
 				txt.text=currentTxt;
 			}
-			if(timer==timerTime*1)
+			if(timer==timerTime)
 			{
 				timer=0;
 			}
