@@ -12,7 +12,7 @@ public class Movement2 : MonoBehaviour {
 	
 	float startSpeed;
 	float jumpHeight;
-	int collides;
+	int side;
 	
 	bool jump;
 	bool canJump;
@@ -29,7 +29,7 @@ public class Movement2 : MonoBehaviour {
 		jumpHeight = 8;
 		// Starts at 1 so the camera begins on the right position; each trigger flips it between 1
 		// and -1.
-		collides = 1;
+		side = 1;
 		canJump=true;
 	}
 	
@@ -74,7 +74,7 @@ public class Movement2 : MonoBehaviour {
 
 		// The camera slides 50 units per second toward the current side and is clamped on
 		// overshoot so it stops exactly on the target.
-		if (collides==1 && Camera.main.transform.position!=cameraPositionRight.transform.position) {
+		if (side==1 && Camera.main.transform.position!=cameraPositionRight.transform.position) {
 			Camera.main.transform.position+=new Vector3(cameraVelocity.x*Time.deltaTime,0);
 			if(Camera.main.transform.position.x>cameraPositionRight.transform.position.x)
 			{
@@ -83,7 +83,7 @@ public class Movement2 : MonoBehaviour {
 
 			
 			}
-		if (collides==-1 && Camera.main.transform.position!=cameraPositionLeft.transform.position) {
+		if (side==-1 && Camera.main.transform.position!=cameraPositionLeft.transform.position) {
 			Camera.main.transform.position-=new Vector3(cameraVelocity.x*Time.deltaTime,0);
 			if(Camera.main.transform.position.x<cameraPositionLeft.transform.position.x)
 			{
@@ -100,10 +100,10 @@ public class Movement2 : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D col){
 		if(col.gameObject.tag=="Collider"){
-			collides=collides*-1;
+			side=side*-1;
 			// Pushes the player one unit in the new direction so the trigger is not entered again
 			// straight away.
-			transform.position=new Vector2(transform.position.x+collides,transform.position.y);
+			transform.position=new Vector2(transform.position.x+side,transform.position.y);
 			Debug.Log("collide");
 		}
 		if (col.gameObject.tag == "Finish") {
